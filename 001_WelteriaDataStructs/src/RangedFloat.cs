@@ -1,0 +1,11 @@
+using System;
+
+namespace Welteria.Data.Structs
+{
+    [Serializable]
+	public struct RangedFloat 
+	{
+		public float minValue;
+		public float maxValue;
+	}
+}

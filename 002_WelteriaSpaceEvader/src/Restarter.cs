@@ -1,0 +1,15 @@
+using Welteria.Events;
+using UnityEngine;
+
+namespace Welteria.SpaceEvader
+{
+    public class Restarter : MonoBehaviour
+    {
+        public GameEvent restartEvent;
+
+        public void Restart()
+        {
+            restartEvent.Raise();
+        }
+    }
+}
