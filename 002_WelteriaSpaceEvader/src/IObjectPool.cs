@@ -1,0 +1,8 @@
+namespace Welteria.SpaceEvader
+{
+    public interface IObjectPool
+    {
+        int PoolSize { get; }
+        void SetupPool();
+    }
+}
