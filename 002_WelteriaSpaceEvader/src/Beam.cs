@@ -25,13 +25,13 @@ namespace Welteria.SpaceEvader
             render = GetComponent<Renderer>();
             originalColor = render.material.color;
             propertyBlock = new MaterialPropertyBlock();
-            boxCollider.enabled = false;
             // Only x is scaled, and only here.
             transform.localScale = new Vector3(size, transform.localScale.y, transform.localScale.z);
         }
 
         private void OnEnable()
         {
+            boxCollider.enabled = false;
             StartCoroutine(Setup());
         }
 
