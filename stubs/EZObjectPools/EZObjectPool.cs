@@ -1,5 +1,4 @@
-// Stand-in for the EZObjectPools asset, which no registry serves: a small working pool written from its
-// caller. It makes size inactive copies of the template and grows, when autoResize, if all are busy.
+// Stand-in for the EZObjectPools asset, which no registry serves: a small working pool written from its caller.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -8,5 +8,5 @@ namespace TMPro;
 public class TextMeshProUGUI : MonoBehaviour
 {
     string shown;
-    public string text { get => shown; set { shown = value; Console.WriteLine(name + ": " + value); } }
+    public string text { get => shown; set { shown = value; Console.WriteLine(gameObject.name + ": " + value); } }
 }

@@ -1,6 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine), not Unity itself: only the members that the scripts and
-// the example call. Objects built in code start inactive; SetActive(true) puts them in the scene, as the
-// scene loader does. Engine.Step runs one frame; Engine.Reset clears the loop, as loading a scene does.
+// Stand-in for the Unity engine (UnityEngine): only what the scripts and the example call. New objects start inactive.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,9 +10,9 @@ namespace UnityEngine;
 public class SerializeField : Attribute { }
 public class AudioClip { }
 public class MaterialPropertyBlock { }
-public class Material { public Color color = new Color(1f, 1f, 1f, 1f); }
+public class Material { public Color color; }
 public class WaitForSeconds { internal float seconds; public WaitForSeconds(float _seconds) => seconds = _seconds; }
-public struct Quaternion { public static Quaternion identity => new Quaternion(); }
+public struct Quaternion { public static Quaternion identity => default; }
 public struct Vector3 { public float x, y, z; public Vector3(float _x, float _y, float _z) { x = _x; y = _y; z = _z; } }
 public struct Color { public float r, g, b, a; public Color(float _r, float _g, float _b, float _a) { r = _r; g = _g; b = _b; a = _a; } }
 public static class Mathf { public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f); }
@@ -23,24 +21,22 @@ public static class Time { public static float deltaTime => 1f / 60f; }
 
 public class Object
 {
-    public virtual string name { get; set; }
+    public string name { get; set; }
 
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         var copy = new GameObject(original.name + "(Clone)");
         copy.components.Clear();
         foreach (var c in original.components) { var k = (Component)c.MemberwiseClone(); k.gameObject = copy; copy.components.Add(k); }
-        // Fields that point at the original's own components point at the copy's; each copy gets its own material.
+        // References to the original's own components go to the copy's; each copy gets its own material.
         foreach (var k in copy.components)
-            for (var t = k.GetType(); t != typeof(Object); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    object v = f.GetValue(k);
-                    if (v is Component o && o.gameObject == original) f.SetValue(k, copy.components[original.components.IndexOf(o)]);
-                    else if (v is Material m) f.SetValue(k, new Material { color = m.color });
-                }
-        copy.transform.position = position;
-        copy.transform.rotation = rotation;
+            foreach (var f in k.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                object v = f.GetValue(k);
+                if (v is Component o && o.gameObject == original) f.SetValue(k, copy.components[original.components.IndexOf(o)]);
+                else if (v is Material m) f.SetValue(k, new Material { color = m.color });
+            }
+        (copy.transform.position, copy.transform.rotation) = (position, rotation);
         copy.SetActive(true);
         return copy;
     }
@@ -54,19 +50,8 @@ public class GameObject : Object
     public bool activeSelf { get; private set; }
     public Transform transform => (Transform)components[0];
 
-    public GameObject(string _name)
-    {
-        name = _name;
-        AddComponent<Transform>();
-        Engine.objects.Add(this);
-    }
-
-    public T AddComponent<T>() where T : Component, new()
-    {
-        var c = new T { gameObject = this };
-        components.Add(c);
-        return c;
-    }
+    public GameObject(string _name) { name = _name; AddComponent<Transform>(); Engine.objects.Add(this); }
+    public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
@@ -79,7 +64,6 @@ public class GameObject : Object
             {
                 if (Engine.awoken.Add(b)) Engine.Call(b, "Awake");
                 Engine.Call(b, "OnEnable");
-                if (!Engine.started.Contains(b)) Engine.starts.Add(b);
             }
             else
             {
@@ -93,7 +77,6 @@ public class Component : Object
 {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
-    public override string name { get => gameObject.name; set => gameObject.name = value; }
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 
@@ -103,15 +86,11 @@ public class Renderer : Component { public Material material = new Material(); }
 
 public class Coroutine
 {
-    internal MonoBehaviour owner;
-    internal IEnumerator body;
-    internal Coroutine child;
-    internal float resumeAt;
-    internal bool done;
+    internal MonoBehaviour owner; internal IEnumerator body; internal Coroutine child; internal float resumeAt;
 
     internal void Step()
     {
-        if (!body.MoveNext()) { done = true; Engine.routines.Remove(this); return; }
+        if (!body.MoveNext()) { Engine.routines.Remove(this); return; }
         resumeAt = Engine.now + (body.Current is WaitForSeconds w ? w.seconds : 0f);
         child = body.Current as Coroutine;
     }
@@ -127,11 +106,7 @@ public class MonoBehaviour : Component
         return c;
     }
 
-    public void StopAllCoroutines()
-    {
-        foreach (var c in Engine.routines.Where(c => c.owner == this)) c.done = true;
-        Engine.routines.RemoveAll(c => c.owner == this);
-    }
+    public void StopAllCoroutines() => Engine.routines.RemoveAll(c => c.owner == this);
 
     public void InvokeRepeating(string _method, float _time, float _repeatRate) => Engine.invokes.Add((this, _method, _repeatRate, new[] { Engine.now + _time }));
     public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
@@ -141,7 +116,6 @@ public static class Engine
 {
     internal static float now;
     internal static readonly List<GameObject> objects = new();
-    internal static readonly List<MonoBehaviour> starts = new();
     internal static readonly HashSet<MonoBehaviour> awoken = new(), started = new();
     internal static readonly List<Coroutine> routines = new();
     internal static readonly List<(MonoBehaviour owner, string method, float rate, float[] next)> invokes = new();
@@ -150,7 +124,7 @@ public static class Engine
     public static void Reset()
     {
         now = 0f;
-        objects.Clear(); starts.Clear(); awoken.Clear(); started.Clear(); routines.Clear(); invokes.Clear(); touching.Clear();
+        objects.Clear(); awoken.Clear(); started.Clear(); routines.Clear(); invokes.Clear(); touching.Clear();
     }
 
     // One frame of 1/60 s: pending Starts, due invokes, coroutines, then contacts that begin.
@@ -158,34 +132,33 @@ public static class Engine
     {
         const float early = 1e-4f;
         now += Time.deltaTime;
-        var due = starts.ToList();
-        starts.Clear();
-        foreach (var b in due) if (b.gameObject.activeSelf && started.Add(b)) Call(b, "Start");
+        foreach (var b in Active<MonoBehaviour>())
+            if (started.Add(b)) Call(b, "Start");
         foreach (var i in invokes.ToList())
             if (invokes.Contains(i) && now >= i.next[0] - early) { i.next[0] += i.rate; Call(i.owner, i.method); }
         foreach (var c in routines.ToList())
-            if (!c.done && (c.child == null || c.child.done) && now >= c.resumeAt - early) c.Step();
-        var colliders = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Collider>()).ToList();
+            if (routines.Contains(c) && !routines.Contains(c.child) && now >= c.resumeAt - early) c.Step();
+        var colliders = Active<Collider>();
         var contacts = new HashSet<(Collider, Collider)>();
         for (int i = 0; i < colliders.Count; i++)
             for (int j = i + 1; j < colliders.Count; j++)
             {
                 Collider a = colliders[i], b = colliders[j];
                 if (!Touch(a, b) || !contacts.Add((a, b)) || touching.Contains((a, b))) continue;
-                foreach (var m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", b);
-                foreach (var m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", a);
+                foreach (var (c, other) in new[] { (a, b), (b, a) })
+                    foreach (var m in c.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", other);
             }
         touching = contacts;
     }
 
+    static List<T> Active<T>() => objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToList();
+
     // Boxes: centred on the position, sized by localScale.
-    static bool Touch(Collider a, Collider b)
-    {
-        if (!a.enabled || !b.enabled || !a.gameObject.activeSelf || !b.gameObject.activeSelf) return false;
-        Vector3 p = a.transform.position, q = b.transform.position, s = a.transform.localScale, r = b.transform.localScale;
-        return Math.Abs(p.x - q.x) * 2 <= Math.Abs(s.x) + Math.Abs(r.x) && Math.Abs(p.y - q.y) * 2 <= Math.Abs(s.y) + Math.Abs(r.y)
-            && Math.Abs(p.z - q.z) * 2 <= Math.Abs(s.z) + Math.Abs(r.z);
-    }
+    static bool Touch(Collider a, Collider b) => a.enabled && b.enabled && a.gameObject.activeSelf && b.gameObject.activeSelf
+        && Near(a, b, v => v.x) && Near(a, b, v => v.y) && Near(a, b, v => v.z);
+
+    static bool Near(Collider a, Collider b, Func<Vector3, float> axis) =>
+        Math.Abs(axis(a.transform.position) - axis(b.transform.position)) * 2 <= axis(a.transform.localScale) + axis(b.transform.localScale);
 
     internal static void Call(object _target, string _method, params object[] _args) =>
         _target.GetType().GetMethod(_method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(_target, _args);
