@@ -61,8 +61,7 @@ namespace Welteria.SpaceEvader
             // about 60 frames.
             for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / _time)
             {
-                Color _newColor = new Color(render.material.color.r, render.material.color.g, render.material.color.b, Mathf.Lerp(_alpha, _value, t));
-                render.material.color = _newColor;
+                render.material.color = new Color(render.material.color.r, render.material.color.g, render.material.color.b, Mathf.Lerp(_alpha, _value, t));
 
                 yield return null;
             }

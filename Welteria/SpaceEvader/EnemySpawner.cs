@@ -65,9 +65,7 @@ namespace Welteria.SpaceEvader
         private void SpawnBeam()
         {
             Vector3 spawnPosition = new Vector3(Random.Range(boundary.Min.x, boundary.Max.x), spawnPoint.position.y, 0);
-            Quaternion spawnRotation = Quaternion.identity;
-            GameObject newObject;
-            pool.TryGetNextObject(spawnPosition, spawnRotation, out newObject);
+            pool.TryGetNextObject(spawnPosition, Quaternion.identity, out _);
         }
 
         private void DisableAllClones()
