@@ -11,7 +11,7 @@ namespace Welteria.SpaceEvader
         public IntEvent OnStop = new IntEvent();
         private int time = 0;
         private int bestTime = 0;
-        private float clockSpeed = 1f;
+        private float tickInterval = 1f;
 
         private void Clock()
         {
@@ -22,7 +22,7 @@ namespace Welteria.SpaceEvader
         public void StartClock()
         {
             ResetClock();
-            InvokeRepeating("Clock", 0f, clockSpeed);
+            InvokeRepeating("Clock", 0f, tickInterval);
         }
 
         public void StopClock()
